@@ -155,6 +155,19 @@ namespace EZSplit
         }
 
         /// <summary>
+        /// Keeps the ribbon current: a sheet or workbook being activated, a workbook closing and a
+        /// workbook opening each run their handler.
+        /// </summary>
+        private void ApplyGlobalEventHandlers()
+        {
+            Excel.Application app = Globals.ThisAddIn.Application;
+            app.SheetActivate += new Excel.AppEvents_SheetActivateEventHandler(SheetChange);
+            app.WorkbookActivate += new Excel.AppEvents_WorkbookActivateEventHandler(WorkbookActivate);
+            app.WorkbookBeforeClose += new Excel.AppEvents_WorkbookBeforeCloseEventHandler(BeforeBookClose);
+            app.WorkbookOpen += new Excel.AppEvents_WorkbookOpenEventHandler(BookChange);
+        }
+
+        /// <summary>
         /// Recomputes which controls are enabled for the active sheet. Any exception, such as no
         /// sheet being available, is swallowed, and the controls keep their previous state.
         /// </summary>

@@ -54,6 +54,19 @@ namespace EZStat
             SheetChange(ws);
         }
         /// <summary>
+        /// Keeps the groups current: a sheet or workbook being activated, a workbook closing and a
+        /// workbook opening each run their handler.
+        /// </summary>
+        private void ApplyGlobalEventHandlers()
+        {
+            Excel.Application oxl = Globals.ThisAddIn.Application;
+            oxl.SheetActivate += new Excel.AppEvents_SheetActivateEventHandler(SheetChange);
+            oxl.WorkbookActivate += new Excel.AppEvents_WorkbookActivateEventHandler(WorkbookActivate);
+            oxl.WorkbookBeforeClose += new Excel.AppEvents_WorkbookBeforeCloseEventHandler(BeforeBookClose);
+            oxl.WorkbookOpen += new Excel.AppEvents_WorkbookOpenEventHandler(BookChange);
+        }
+
+        /// <summary>
         /// The closing book is still counted in Workbooks at this point, so a count below 2 means
         /// it is the last open book. With two books open and one closing, the count is 2 and both
         /// groups stay enabled; with one, both groups are disabled. Cancel is never set, so the

@@ -41,6 +41,8 @@ namespace Microsoft.Office.Interop.Excel
         public bool DisplayAlerts { get; set; } = true;
         /// <summary>Every macro run, as "book!macro", oldest first.</summary>
         public List<string> MacroRuns { get; } = new List<string>();
+        /// <summary>Raised after each macro run with "book!macro", for a host that plays the macro's part.</summary>
+        public event Action<string> MacroRan;
 
         public event AppEvents_SheetActivateEventHandler SheetActivate;
         public event AppEvents_WorkbookActivateEventHandler WorkbookActivate;
@@ -72,6 +74,7 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     MacroRuns.Add(wb.Name + "!" + found);
                     Console.WriteLine("Macro run: " + wb.Name + "!" + found);
+                    MacroRan?.Invoke(wb.Name + "!" + found);
                     return null;
                 }
             }

@@ -68,6 +68,7 @@ namespace Tests
         public void WithoutEZStatXlaLoadStopsAndButtonsShowTheUninstallNotice()
         {
             SetReg("", "StartUpExcel", "/nowhere");
+            SetReg("EZStat", "NoCommandBars", null);
             var ribbon = Load(b => { Data(b, "Data", 10); b.AddWorksheet("Empty"); });
             Assert.True(ribbon.Quick.Enabled);
             Select("Empty");

@@ -31,13 +31,20 @@ namespace Tests
             EZStat.Ribbon1.RowStart = 1;
         }
 
-        /// <summary>Sets a value under HKLM\SOFTWARE\EZAddins\app (null removes it); Dispose puts the old one back.</summary>
+        /// <summary>Sets a value under HKLM\SOFTWARE\EZAddins\app (null removes it); Dispose puts back the old one, or removes a key it made.</summary>
         public void SetReg(string app, string name, string value)
         {
             string path = app == "" ? @"SOFTWARE\EZAddins" : @"SOFTWARE\EZAddins\" + app;
-            object old = Registry.LocalMachine.OpenSubKey(path)?.GetValue(name);
+            RegistryKey key = Registry.LocalMachine.OpenSubKey(path);
+            object old = key?.GetValue(name);
             Write(path, name, value);
-            undo.Add(() => Write(path, name, old));
+            undo.Add(() =>
+            {
+                if (key == null)
+                    Registry.LocalMachine.DeleteSubKeyTree(path, false);
+                else
+                    Write(path, name, old);
+            });
         }
 
         public static string GetReg(string app, string name) =>

@@ -72,9 +72,10 @@ namespace Microsoft.Office.Interop.Excel
                 string found = wb.Macros.FirstOrDefault(m => Same(m, name));
                 if ((book == null || Same(wb.Name, book)) && found != null)
                 {
-                    MacroRuns.Add(wb.Name + "!" + found);
-                    Console.WriteLine("Macro run: " + wb.Name + "!" + found);
-                    MacroRan?.Invoke(wb.Name + "!" + found);
+                    string run = wb.Name + "!" + found;
+                    MacroRuns.Add(run);
+                    Console.WriteLine("Macro run: " + run);
+                    MacroRan?.Invoke(run);
                     return null;
                 }
             }

@@ -169,16 +169,8 @@ namespace Tests
         {
             var ribbon = Load(b => Data(b, "Data", 5));
             App.ScreenUpdating = false;
-            var runs = Runs(() =>
-            {
-                ribbon.SplitSheets.PerformClick();
-                ribbon.SplitColumns.PerformClick();
-                ribbon.SpreadCols.PerformClick();
-                ribbon.SplitStrings.PerformClick();
-                ribbon.DataAboveColumn.PerformClick();
-                ribbon.DataAboveAll.PerformClick();
-                ribbon.ExportData.PerformClick();
-            });
+            var runs = Clicks(ribbon.SplitSheets, ribbon.SplitColumns, ribbon.SpreadCols, ribbon.SplitStrings,
+                ribbon.DataAboveColumn, ribbon.DataAboveAll, ribbon.ExportData);
             Assert.Equal(new[] { "SplitSelectedSheets", "SplitColToSheets", "SpreadNumbers", "SplitStrings",
                 "SplitFillCol1", "SplitFill1", "EZSplitExportData" }, runs);
             Assert.True(App.ScreenUpdating);
@@ -188,15 +180,8 @@ namespace Tests
         public void J7_TheFolderButtonsRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 5));
-            var runs = Runs(() =>
-            {
-                ribbon.OpenSplitFolder.PerformClick();
-                ribbon.SetSplitFolder.PerformClick();
-                ribbon.DeleteFiles.PerformClick();
-                ribbon.OpenMergeFolder.PerformClick();
-                ribbon.SetMergeFolder.PerformClick();
-                ribbon.Merge.PerformClick();
-            });
+            var runs = Clicks(ribbon.OpenSplitFolder, ribbon.SetSplitFolder, ribbon.DeleteFiles,
+                ribbon.OpenMergeFolder, ribbon.SetMergeFolder, ribbon.Merge);
             Assert.Equal(new[] { "XFValuesOpen", "SetSplitFolder", "DeleteAllSplitFiles", "MergeFolderOpen",
                 "SetMergeFolder", "MergeWorkbooks" }, runs);
         }
@@ -205,12 +190,8 @@ namespace Tests
         public void J8_TheMenuLinksRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 5));
-            var runs = Runs(() =>
-            {
-                foreach (var button in new[] { ribbon.OpenDemo, ribbon.Video, ribbon.WebPage, ribbon.Support,
-                    ribbon.Download, ribbon.Uninstall, ribbon.About })
-                    button.PerformClick();
-            });
+            var runs = Clicks(ribbon.OpenDemo, ribbon.Video, ribbon.WebPage, ribbon.Support, ribbon.Download,
+                ribbon.Uninstall, ribbon.About);
             Assert.Equal(new[] { "RunDemoEZSplit", "EZSplitVideo", "EZSplitWebPage", "EZSplitSupport",
                 "EZSplitDownload", "EZSplitUninstall", "EZSplitAbout" }, runs);
         }
@@ -228,12 +209,7 @@ namespace Tests
         {
             SetReg("EZSplit", "Status", "Trial");
             var ribbon = Load(b => Data(b, "Data", 5));
-            var runs = Runs(() =>
-            {
-                ribbon.Purchase.PerformClick();
-                ribbon.ActivateRegister.PerformClick();
-                ribbon.SelfRegister.PerformClick();
-            });
+            var runs = Clicks(ribbon.Purchase, ribbon.ActivateRegister, ribbon.SelfRegister);
             Assert.Equal(new[] { "SecurelyPurchaseEZSplit", "ActivateReRegisterEZSplit", "SelfRegisterEZSplit" }, runs);
             Assert.Equal("EZSplit: Trial", ribbon.Status.Label);
         }

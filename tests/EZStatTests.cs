@@ -132,12 +132,7 @@ namespace Tests
         {
             var ribbon = Load(b => Data(b, "Data", 10));
             App.EnableEvents = false;
-            var runs = Runs(() =>
-            {
-                ribbon.Quick.PerformClick();
-                ribbon.Range.PerformClick();
-                ribbon.FullStat.PerformClick();
-            });
+            var runs = Clicks(ribbon.Quick, ribbon.Range, ribbon.FullStat);
             Assert.Equal(new[] { "ShowStat_1", "ShowTheStats1", "FullStats", "XRowValuesAllClear" }, runs);
             Assert.True(App.EnableEvents && App.ScreenUpdating);
             Assert.Equal("=1", App.ActiveWorkbook.Names.Item("Data!nRowValCur").Value);
@@ -163,12 +158,7 @@ namespace Tests
         {
             var ribbon = Load(Sheets);
             Select("Pivot");
-            var runs = Runs(() =>
-            {
-                ribbon.ShowAll.PerformClick();
-                ribbon.WalkUp.PerformClick();
-                ribbon.WalkDown.PerformClick();
-            });
+            var runs = Clicks(ribbon.ShowAll, ribbon.WalkUp, ribbon.WalkDown);
             Assert.Equal(new[] { "XRowValuesAllClear", "XRowValuesDown", "XRowValuesUp" }, runs);
         }
 
@@ -188,12 +178,8 @@ namespace Tests
         public void K7_TheMenuLinksRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 10));
-            var runs = Runs(() =>
-            {
-                foreach (var button in new[] { ribbon.OpenDemo, ribbon.CompanyUser, ribbon.ModifyQChart, ribbon.RestoreQChart,
-                    ribbon.EZStatWebPage, ribbon.Download, ribbon.SoftwareSupport, ribbon.Uninstall, ribbon.About })
-                    button.PerformClick();
-            });
+            var runs = Clicks(ribbon.OpenDemo, ribbon.CompanyUser, ribbon.ModifyQChart, ribbon.RestoreQChart,
+                ribbon.EZStatWebPage, ribbon.Download, ribbon.SoftwareSupport, ribbon.Uninstall, ribbon.About);
             Assert.Equal(new[] { "EZStatOpen1", "EZStatCompUser", "EZStatChartView", "EZStatChartRestore",
                 "EZStatDownload", "EZStatUpdate", "EZStatSupport", "EZStatUninstall", "EditAboutS" }, runs);
         }
@@ -203,12 +189,7 @@ namespace Tests
         {
             SetReg("EZStat", "Status", "Trial");
             var ribbon = Load(b => Data(b, "Data", 10));
-            var runs = Runs(() =>
-            {
-                ribbon.PurchaseActivate.PerformClick();
-                ribbon.Activate.PerformClick();
-                ribbon.SelfRegister.PerformClick();
-            });
+            var runs = Clicks(ribbon.PurchaseActivate, ribbon.Activate, ribbon.SelfRegister);
             Assert.Equal(new[] { "SecurelyPurchaseEZStat", "ActivateReRegisterEZStat", "SelfRegisterEZStat" }, runs);
             Assert.Equal("Trial", GetReg("EZStat", "Status"));
         }

@@ -109,6 +109,10 @@ namespace Tests
             return App.MacroRuns.Skip(before).Select(r => r.Substring(r.IndexOf('!') + 1)).ToList();
         }
 
+        /// <summary>Clicks each control in turn and gives back the macros that ran.</summary>
+        public List<string> Clicks(params RibbonControl[] controls) =>
+            Runs(() => { foreach (RibbonControl control in controls) control.PerformClick(); });
+
         /// <summary>Runs act, closes each dialog it shows, and gives back their captions.</summary>
         public static List<string> Dialogs(Action act)
         {

@@ -87,9 +87,12 @@ namespace Tests
             Control<CheckBox>("3D").Checked = true;
             Assert.True(Chart.ChartAreas[0].Area3DStyle.Enable3D);
 
-            form.GraphCountVsTime(Counts(), Ranges(2), false);
-            Control<CheckBox>("Show Counts").Checked = true;
-            Assert.True(Chart.Series.All(s => s.IsValueShownAsLabel));
+            form.Show();
+            form.GraphCountVsTime(Counts(), Ranges(2), true);
+            bool redrawn = false;
+            Chart.Invalidated += (s, e) => redrawn = true;
+            Control<CheckBox>("Show Counts").Checked = false;
+            Assert.True(Chart.Series.All(s => !s.IsValueShownAsLabel) && redrawn);
         }
 
         [Fact]

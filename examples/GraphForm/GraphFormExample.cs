@@ -24,14 +24,14 @@ public static class GraphFormExample
         // Speed ranges 5 wide, from the range of the lowest speed to that of the highest.
         int low = vehicles.Min(v => v.speed) / 5 * 5, high = vehicles.Max(v => v.speed) / 5 * 5 + 4;
         var ranges = Enumerable.Range(0, (high - low + 1) / 5).Select(i => new SpeedRange(low + 5 * i, low + 5 * i + 4)).ToList();
+        // Each hour starts with every range at 0, as the chart places a line's points by index.
         var bySpeed = new SortedDictionary<DateTime, Dictionary<string, int>>();
         foreach (var v in vehicles)
         {
             DateTime hour = v.time.Date.AddHours(v.time.Hour);
             if (!bySpeed.ContainsKey(hour))
-                bySpeed[hour] = new Dictionary<string, int>();
-            string range = ranges.First(r => r.IsSpeedInRange(v.speed)).GetRangeText();
-            bySpeed[hour][range] = bySpeed[hour].TryGetValue(range, out int n) ? n + 1 : 1;
+                bySpeed[hour] = ranges.ToDictionary(r => r.GetRangeText(), r => 0);
+            bySpeed[hour][ranges.First(r => r.IsSpeedInRange(v.speed)).GetRangeText()]++;
         }
 
         var form = new GraphForm();

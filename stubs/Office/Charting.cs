@@ -31,11 +31,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoubleBuffered = true;
             BackColor = Color.White;
+            Series = new SeriesCollection(this);
         }
 
         public List<ChartArea> ChartAreas { get; } = new List<ChartArea>();
         public List<Legend> Legends { get; } = new List<Legend>();
-        public SeriesCollection Series { get; } = new SeriesCollection();
+        public SeriesCollection Series { get; }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -163,7 +164,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public string Legend { get; set; }
         public bool Enabled { get; set; } = true;
         public SeriesChartType ChartType { get; set; } = SeriesChartType.Column;
-        public bool IsValueShownAsLabel { get; set; }
+        private bool isValueShownAsLabel;
+        internal Chart Chart;
+
+        // The chart repaints when the values are shown or hidden, as the real one does.
+        public bool IsValueShownAsLabel
+        {
+            get => isValueShownAsLabel;
+            set { isValueShownAsLabel = value; Chart?.Invalidate(); }
+        }
         public Color LabelBackColor { get; set; }
         public Color LabelBorderColor { get; set; }
         public int BorderWidth { get; set; } = 1;
@@ -191,6 +200,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class SeriesCollection : Collection<Series>
     {
+        private readonly Chart chart;
+
+        internal SeriesCollection(Chart chart) { this.chart = chart; }
+
+        protected override void InsertItem(int index, Series item)
+        {
+            item.Chart = chart;
+            base.InsertItem(index, item);
+        }
+
         public Series Add(string name)
         {
             var series = new Series(name);

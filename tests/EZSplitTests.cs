@@ -201,7 +201,16 @@ namespace Tests
         {
             var ribbon = Load(b => Data(b, "Data", 5), addin: false);
             Assert.Equal(new[] { "EZ-Split Add-in has already been uninstalled" }, Dialogs(ribbon.ExportData.PerformClick));
-            Assert.Empty(Dialogs(ribbon.DeleteFiles.PerformClick));
+            Assert.Equal(new[] { "EZ-Split Add-in has already been uninstalled" }, Dialogs(ribbon.DeleteFiles.PerformClick));
+        }
+
+        [Fact]
+        public void CopyRangeCopiesEachAreaToTheAreaInItsColumns()
+        {
+            Excel.Worksheet sheet = Open(b => Data(b, "Data", 5)).ActiveSheet;
+            ExcelHelper.CopyRange(sheet.get_Range("A2:A3,C2:C3"), sheet.get_Range("A7:A8,C7:C8"));
+            Assert.Equal(new object[] { 2.0, 3.0, 6.0, 9.0 },
+                new[] { "A7", "A8", "C7", "C8" }.Select(a => sheet.get_Range(a).Value2));
         }
 
         [Fact]

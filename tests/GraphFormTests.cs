@@ -96,7 +96,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SetLabelIntervalShowsEveryLabelUnlessTooManyFit()
+        public void SetLabelIntervalThinsTheLabelsWhenTooManyToFit()
         {
             form.SetLabelInterval();
             Assert.Equal(1.0, Chart.ChartAreas[0].AxisX.LabelStyle.Interval);
@@ -104,7 +104,7 @@ namespace Tests
             var hours = Enumerable.Range(0, 200).Select(h => h.ToString()).ToList();
             var counts = new int[200];
             form.GraphCountVsHour(0, 199, counts, counts, hours, true, false, false);
-            Assert.Equal(0.0, Chart.ChartAreas[0].AxisX.LabelStyle.Interval);
+            Assert.Equal(Math.Ceiling(200.0 / (form.Width / 22)), Chart.ChartAreas[0].AxisX.LabelStyle.Interval);
 
             form.GraphCountVsHour(0, 2, counts, counts, hours, true, false, false);
             Assert.Equal(1.0, Chart.ChartAreas[0].AxisX.LabelStyle.Interval);

@@ -341,7 +341,7 @@ namespace EZSplit
                 {
                     int destinationWidth = destinationArea.Columns.Count;
 
-                    Range topLeftDestinationCell = sourceArea[1, 1] as Range;
+                    Range topLeftDestinationCell = destinationArea[1, 1] as Range;
                     int topDestinationColumn = topLeftDestinationCell.Column;
                     int bottomDestinationColumn = topDestinationColumn + destinationWidth;
 
@@ -595,7 +595,7 @@ namespace EZSplit
                 // A null or empty sheet falls back to the active sheet's name.
                 if (sheet == null || sheet == "") sheet = wsh.Name;
 
-	            REF=sheet+"!" + var;
+	            REF=SheetPrefix(sheet) + var;
 
                 Microsoft.Office.Interop.Excel.Names NMS  = wb.Names;
                 Microsoft.Office.Interop.Excel.Name WORK  = NMS.Item(REF, missing, missing);
@@ -613,6 +613,17 @@ namespace EZSplit
             catch { }
 
             return "";
+        }
+
+        /// <summary>
+        /// The "Sheet!" part of a sheet-level name as Excel lists it: a sheet name that is not a
+        /// plain word, such as "My Data", is quoted, giving "'My Data'!".
+        /// </summary>
+        private static string SheetPrefix(string sheet)
+        {
+            if (!System.Text.RegularExpressions.Regex.IsMatch(sheet, @"^[\p{L}_][\w.]*$"))
+                sheet = "'" + sheet + "'";
+            return sheet + "!";
         }
 
         /// <summary>
@@ -648,7 +659,7 @@ namespace EZSplit
             string REF;
             try
             {
-                REF = ws.Name + "!" + variable;
+                REF = SheetPrefix(ws.Name) + variable;
 
                 Name WORK = names.Item(REF, Type.Missing, Type.Missing);
 

@@ -5,8 +5,8 @@
  * grouped or hidden. After load and after each sheet, book or row-setting change, EnabledButtons
  * reads the active sheet's used range and turns the ribbon's groups on or off. The status label
  * combines this add-in's registry Status with another add-in's Status. RowStart is static and
- * holds the last title row found by GetLastRow; SplitsEnabled and isDetail read it wherever it was
- * last set.
+ * holds the last title row found by GetLastRow; isDetail reads it wherever it was last set, while
+ * SplitsEnabled reads the active sheet's own title row.
  */
 using System;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -17,9 +17,8 @@ namespace EZSplit
     {
         /// <summary>
         /// Last title row of the active sheet, so the first data row is RowStart + 1. It is static,
-        /// so every instance shares it, and only GetLastRow changes it. SplitsEnabled and isDetail
-        /// use whatever value the last GetLastRow call left, which may belong to a sheet that was
-        /// active earlier.
+        /// so every instance shares it, and only GetLastRow changes it. isDetail uses whatever value
+        /// the last GetLastRow call left, which may belong to a sheet that was active earlier.
         /// </summary>
         public static int RowStart = 1;
         public static int okfield = -1;
@@ -225,14 +224,15 @@ namespace EZSplit
         /// <summary>
         /// Stricter gate for the split, spread, text-split and fill buttons. The first data row
         /// must be at outline level 1, meaning it is not inside a grouping, and the sheet needs
-        /// more than 2 rows and more than 1 column. Example: RowStart 1 and data in A1:C2 give
+        /// more than 2 rows and more than 1 column. Example: title row 1 and data in A1:C2 give
         /// lastRow 2, so these six stay off while SetButtons has enabled the rest.
         /// </summary>
         private void SplitsEnabled()
         {
-            // Checks the row just below the title row, so a stale RowStart from another sheet
-            // makes it check a different row.
-            int outlineLevel = ExcelHelper.GetOutLineLevel(RowStart + 1);
+            // Checks the row just below the active sheet's stored title row (row 1 when none is
+            // stored), as GetLastRow would read it, without running SetLastRow.
+            string titleRow = ExcelHelper.getVarSheet("", "SRow");
+            int outlineLevel = ExcelHelper.GetOutLineLevel((titleRow == "" ? 1 : Convert.ToInt32(titleRow)) + 1);
             int lastRow = ExcelHelper.getLastRow();
             int lastColumn = ExcelHelper.getLastColumn();
             bool enabled = outlineLevel == 1 && lastRow > 2 && lastColumn > 1;
@@ -343,6 +343,9 @@ namespace EZSplit
             Excel.Application app = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
             Excel.Worksheet sheet = app.ActiveSheet as Excel.Worksheet;
+            // A chart sheet is no worksheet: there is nothing to split.
+            if (sheet == null)
+                return;
             if (sheet.Name == "Features")
                 ExcelHelper.SelectSheet("DemoData");
             // RowStart must be current before the outline and detail checks below, since both look
@@ -577,6 +580,9 @@ namespace EZSplit
             Excel.Application app = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
             Excel.Worksheet sheet = app.ActiveSheet as Excel.Worksheet;
+            // A chart sheet is no worksheet: there is nothing to split.
+            if (sheet == null)
+                return;
             if (sheet.Name == "Features")
                 ExcelHelper.SelectSheet("DemoData");
             GetLastRow();
@@ -979,8 +985,8 @@ namespace EZSplit
         }
 
         /// <summary>
-        /// Runs DeleteAllSplitFiles. Its catch is empty, so a failed call gives no message, unlike
-        /// every other macro handler.
+        /// Runs DeleteAllSplitFiles; a failed call shows the uninstall message, as in every other
+        /// macro handler.
         /// </summary>
         private void DeleteFiles_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
@@ -995,6 +1001,7 @@ namespace EZSplit
             }
             catch
             {
+                MsgUninstall();
             }
             app.ScreenUpdating = true;
         }

@@ -47,6 +47,8 @@ namespace EZStat
             try
             {
                 if (sheet == null || sheet == "") sheet = wsh.Name;
+                // Excel quotes a sheet name that is not a plain word: "'My Data'!var".
+                if (!System.Text.RegularExpressions.Regex.IsMatch(sheet, @"^[\p{L}_][\w.]*$")) sheet = "'" + sheet + "'";
                 Microsoft.Office.Interop.Excel.Name WORK = wb.Names.Item(sheet + "!" + var, missing, missing);
                 if (WORK.Value != null)
                     return WORK.Value.Split('=')[1];

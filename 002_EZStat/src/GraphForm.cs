@@ -398,8 +398,8 @@ namespace EZStat
             {
                 // One X-axis label is allowed per 22 pixels of form width, not chart width. For
                 // example, a width of 900 fits 40 labels. With 30 points the result is 0.75, which
-                // is raised to 1 so every label shows. With 100 points the result is 2.5, and the
-                // interval is set to 0, leaving the spacing to the chart.
+                // is raised to 1 so every label shows. With 100 points the result is 2.5, which is
+                // rounded up to 3, so every third label shows.
                 var labelsThatCanFit = Width / 22;
                 interval = largest * 1.0 / labelsThatCanFit;
                 if (interval < 1.0)
@@ -408,7 +408,7 @@ namespace EZStat
                 }
                 else
                 {
-                    interval = 0.0;
+                    interval = Math.Ceiling(interval);
                 }
             }
             chart1.ChartAreas[0].AxisX.LabelStyle.Interval = interval;
@@ -542,6 +542,7 @@ namespace EZStat
             // only the client area is kept.
             System.Drawing.Rectangle clientPortionRect = new System.Drawing.Rectangle(_BorderWidth, _TitlebarHeight + _BorderWidth, clientRegionSize.Width, clientRegionSize.Height);
             _memoryImage = cropAtRect(bitmap, clientPortionRect);
+            bitmap.Dispose();
         }
         private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
@@ -604,6 +605,7 @@ namespace EZStat
         {
             // The option controls are hidden before the capture and shown again right after it.
             chk3D.Visible = false;
+            chkShowCounts.Visible = false;
             gbChartSize.Visible = false;
             btnPrint.Visible = false;
             btnCopyToClipboard.Visible = false;
@@ -611,6 +613,7 @@ namespace EZStat
             // The clipboard receives the client-area image that CaptureScreen has just made.
             Clipboard.SetImage(_memoryImage);
             chk3D.Visible = true;
+            chkShowCounts.Visible = true;
             gbChartSize.Visible = true;
             btnPrint.Visible = true;
             btnCopyToClipboard.Visible = true;
@@ -625,8 +628,8 @@ namespace EZStat
             // puts r's corner at the origin, and the rest of the source falls outside the new
             // bitmap.
             Bitmap nb = new Bitmap(r.Width, r.Height);
-            Graphics g = Graphics.FromImage(nb);
-            g.DrawImage(b, -r.X, -r.Y);
+            using (Graphics g = Graphics.FromImage(nb))
+                g.DrawImage(b, -r.X, -r.Y);
             return nb;
         }
 

@@ -187,6 +187,8 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             Microsoft.Office.Interop.Excel.Worksheet workSheet = oxl.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
+            // A chart sheet is no worksheet: it has no data and no pivot, so both groups go off.
+            if (workSheet == null) { SetButtons2(false); SetButtons3(false); return; }
             Boolean isPivot = false;
             // Needs at least 2 as both the last column and the last row. A single-column list has
             // last column 1, so the stats buttons are disabled.

@@ -101,7 +101,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 }
             }
 
-            double interval = ChartAreas.Count > 0 ? ChartAreas[0].AxisX.LabelStyle.Interval : 1;
+            // A label interval of 0 takes the axis's own interval, as the chart control does.
+            Axis axisX = ChartAreas.Count > 0 ? ChartAreas[0].AxisX : null;
+            double interval = axisX == null ? 1 : axisX.LabelStyle.Interval > 0 ? axisX.LabelStyle.Interval : axisX.Interval;
             int step = interval >= 1 ? (int)interval : Math.Max(1, (int)Math.Ceiling(count * 16.0 / plot.Width));
             Series labelled = shown.First(s => s.Points.Count == count);
             for (int i = 0; i < count; i += step)

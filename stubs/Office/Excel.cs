@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
@@ -529,7 +530,8 @@ namespace Microsoft.Office.Interop.Excel
 
     /// <summary>
     /// A workbook's names, or a worksheet's: a worksheet's name "x" is listed in the workbook as
-    /// "Sheet!x". Names match case-insensitively.
+    /// "Sheet!x", or "'My Data'!x" for a sheet name that is not a plain word. Names match
+    /// case-insensitively.
     /// </summary>
     public class Names : IEnumerable
     {
@@ -539,12 +541,13 @@ namespace Microsoft.Office.Interop.Excel
         internal Names(Workbook book, Worksheet sheet) { this.book = book; this.sheet = sheet; }
 
         private IEnumerable<Name> Mine => sheet == null ? book.AllNames
-            : book.AllNames.Where(n => n.Key.StartsWith(sheet.Name + "!", StringComparison.OrdinalIgnoreCase));
+            : book.AllNames.Where(n => n.Key.StartsWith(Prefix, StringComparison.OrdinalIgnoreCase));
+        private string Prefix => (Regex.IsMatch(sheet.Name, @"^[\p{L}_][\w.]*$") ? sheet.Name : "'" + sheet.Name + "'") + "!";
         public int Count => Mine.Count();
         public IEnumerator GetEnumerator() => Mine.ToList().GetEnumerator();
 
         private string Full(object name) =>
-            sheet == null || name.ToString().Contains("!") ? name.ToString() : sheet.Name + "!" + name;
+            sheet == null || name.ToString().Contains("!") ? name.ToString() : Prefix + name;
 
         public Name Item(object Index = null, object IndexLocal = null, object RefersTo = null)
         {

@@ -28,7 +28,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J1_LoadBuildsTheTabForTheActiveSheet()
+        public void LoadBuildsTheTabForTheActiveSheet()
         {
             SetReg("EZSplit", "Status", "Trial");
             SetReg("EZSplit", "NoCommandBars", null);
@@ -68,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_TheButtonsFollowSheetAndWorkbookChanges()
+        public void TheButtonsFollowSheetAndWorkbookChanges()
         {
             OpenAddin("ezsplit.xla");
             Excel.Workbook book = Open(b => { Data(b, "Data", 5); b.AddWorksheet("Empty"); });
@@ -95,7 +95,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J3_SingleValueSplitGoesFromFeaturesToDemoData()
+        public void SingleValueSplitGoesFromFeaturesToDemoData()
         {
             var ribbon = Load(b => { b.AddWorksheet("Features"); Name(Data(b, "DemoData", 5), "SRow", "1"); });
             Assert.Equal("Features", App.ActiveSheet.Name);
@@ -144,7 +144,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_MultipleValueSplitNeedsTheListInA1()
+        public void MultipleValueSplitNeedsTheListInA1()
         {
             var ribbon = Load(b => Name(Data(b, "Data", 5), "SRow", "2"));
             var runs = Runs(() => Assert.Equal(new[] { "EZ-Split Warning" }, Dialogs(ribbon.SplitValSelect.PerformClick)));
@@ -155,7 +155,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J5_SetTitleRowRefreshesTheLabel()
+        public void SetTitleRowRefreshesTheLabel()
         {
             var ribbon = Load(b => Name(Data(b, "Data", 5), "SRow", "2"));
             Assert.Equal("Last Title Row(2)", ribbon.SetRow.Label);
@@ -165,7 +165,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J6_TheDataButtonsRunTheirMacros()
+        public void TheDataButtonsRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 5));
             App.ScreenUpdating = false;
@@ -177,7 +177,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J7_TheFolderButtonsRunTheirMacros()
+        public void TheFolderButtonsRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 5));
             var runs = Clicks(ribbon.OpenSplitFolder, ribbon.SetSplitFolder, ribbon.DeleteFiles,
@@ -187,7 +187,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J8_TheMenuLinksRunTheirMacros()
+        public void TheMenuLinksRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 5));
             var runs = Clicks(ribbon.OpenDemo, ribbon.Video, ribbon.WebPage, ribbon.Support, ribbon.Download,
@@ -214,7 +214,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J9_PurchaseAndRegisterLeaveTheStatusAsTheRegistryHoldsIt()
+        public void PurchaseAndRegisterLeaveTheStatusAsTheRegistryHoldsIt()
         {
             SetReg("EZSplit", "Status", "Trial");
             var ribbon = Load(b => Data(b, "Data", 5));
@@ -224,7 +224,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J10_DisplayOnAddinsRibbonIsSaved()
+        public void DisplayOnAddinsRibbonIsSaved()
         {
             SetReg("EZSplit", "NoCommandBars", null);
             var ribbon = Load(b => Data(b, "Data", 5));

@@ -39,7 +39,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K1_LoadConnectsEZStatXlaAndTurnsTheStatsOff()
+        public void LoadConnectsEZStatXlaAndTurnsTheStatsOff()
         {
             SetReg("EZStat", "NoCommandBars", "0");
             SetReg("EZStat", "Status", "Trial");
@@ -78,7 +78,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K2_SheetChangeSetsTheGroupsBySizeThenPivotsThenIntroductionOrFullStat()
+        public void SheetChangeSetsTheGroupsBySizeThenPivotsThenIntroductionOrFullStat()
         {
             SetReg("EZStat", "Row1Name", "Region");
             SetReg("EZStat", "RCheck1", "1");
@@ -128,7 +128,7 @@ namespace Tests
             new[] { r.checkBox1, r.checkBox2, r.checkBox3, r.checkBox4 };
 
         [Fact]
-        public void K3_QuickRangeAndFullStatistics()
+        public void QuickRangeAndFullStatisticsRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 10));
             App.EnableEvents = false;
@@ -140,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K4_WalkByChecksOneRow()
+        public void WalkByChecksOneRow()
         {
             var ribbon = Load(Sheets);
             Select("Pivot");
@@ -154,7 +154,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K5_ShowAllAndTheWalkArrows()
+        public void ShowAllAndTheWalkArrows()
         {
             var ribbon = Load(Sheets);
             Select("Pivot");
@@ -163,7 +163,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K6_ExportsRunAndRecheckTheSheet()
+        public void ExportsRunAndRecheckTheSheet()
         {
             var ribbon = Load(Sheets);
             Select("Pivot");
@@ -175,7 +175,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K7_TheMenuLinksRunTheirMacros()
+        public void TheMenuLinksRunTheirMacros()
         {
             var ribbon = Load(b => Data(b, "Data", 10));
             var runs = Clicks(ribbon.OpenDemo, ribbon.CompanyUser, ribbon.ModifyQChart, ribbon.RestoreQChart,
@@ -185,7 +185,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K8_PurchaseActivateAndSelfRegister()
+        public void PurchaseActivateAndSelfRegister()
         {
             SetReg("EZStat", "Status", "Trial");
             var ribbon = Load(b => Data(b, "Data", 10));
@@ -195,7 +195,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K9_DisplayOnRibbonIsSaved()
+        public void DisplayOnRibbonIsSaved()
         {
             SetReg("EZStat", "NoCommandBars", "1");
             var ribbon = Load(b => Data(b, "Data", 10));

@@ -31,7 +31,7 @@ namespace Tests
         private static double[] Y(Series s) => s.Points.Select(p => p.YValue).ToArray();
 
         [Fact]
-        public void G1_CountVsHour()
+        public void CountVsHourDrawsTotalsAndSpeeders()
         {
             var hours = new List<string> { "0:00", "1:00", "2:00", "3:00" };
             form.GraphCountVsHour(1, 3, new[] { 4, 5, 6, 7 }, new[] { 0, 1, 2, 3 }, hours, true, false, true);
@@ -46,7 +46,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G2_CountVsTimeDrawsALinePerSpeedRange()
+        public void CountVsTimeDrawsALinePerSpeedRange()
         {
             form.GraphCountVsTime(Counts(), Ranges(2), true);
             Assert.Equal(new[] { "25-29", "30-34" }, Chart.Series.Select(s => s.Name));
@@ -64,7 +64,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G3_CountVsSpeedMarksThePostedLimitOrClearsTheLegend()
+        public void CountVsSpeedMarksThePostedLimitOrClearsTheLegend()
         {
             form.GraphCountVsSpeed(25, 39, 5, Counts(), Ranges(3), true, 32, true);
             Assert.Equal(new double[] { 5, 1, 0 }, Y(Chart.Series["Speed"]));
@@ -77,7 +77,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G4_ChartSize3DAndShowCounts()
+        public void ChartSize3DAndShowCounts()
         {
             int width = form.Width;
             form.Controls.OfType<GroupBox>().Single().Controls.OfType<ComboBox>().Single().SelectedIndex = 2;
@@ -111,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G5_PrintAndCopyToClipboard()
+        public void PrintAndCopyToClipboard()
         {
             form.Show();
             form.GraphCountVsTime(Counts(), Ranges(2), true);
@@ -125,7 +125,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G6_ReportLabels()
+        public void ReportLabelsShowWhatIsSet()
         {
             var labels = new (Action<string> set, Func<string> get)[]
             {

@@ -42,12 +42,12 @@ namespace EZSplit
         {
             Microsoft.Office.Interop.Excel.Application oApp = Globals.ThisAddIn.Application;
 
-            Microsoft.Office.Interop.Excel.Worksheet oSheets =
+            Microsoft.Office.Interop.Excel.Worksheet oSheet =
                 (Microsoft.Office.Interop.Excel.Worksheet)oApp.ActiveSheet;
 
             // A row address such as "7:7" for row 7 selects the entire row, so Hidden is a single
             // true or false value.
-            Range rows = (Range)oSheets.Rows[string.Format("{0}:{1}", row, row),
+            Range rows = (Range)oSheet.Rows[string.Format("{0}:{1}", row, row),
                                                 System.Type.Missing];
 
             bool hidden = rows.Hidden;
@@ -597,13 +597,13 @@ namespace EZSplit
 
 	            REF=SheetPrefix(sheet) + var;
 
-                Microsoft.Office.Interop.Excel.Names NMS  = wb.Names;
-                Microsoft.Office.Interop.Excel.Name WORK  = NMS.Item(REF, missing, missing);
+                Microsoft.Office.Interop.Excel.Names names  = wb.Names;
+                Microsoft.Office.Interop.Excel.Name name  = names.Item(REF, missing, missing);
 
                 String[]  sval;
-                if (WORK.Value != null)
+                if (name.Value != null)
                 {
-                    sval = WORK.Value.Split('=');
+                    sval = name.Value.Split('=');
                     // Only the piece between the first and second '=' is returned. If the stored
                     // text itself contains '=', everything after that second '=' is dropped.
                     return sval[1];
@@ -641,8 +641,8 @@ namespace EZSplit
              string REF = var;
             try
             {
-                Microsoft.Office.Interop.Excel.Names NMS = wsh.Names;
-                NMS.Add(REF,value,visible,missing, missing, missing, missing, missing, missing, missing, missing);
+                Microsoft.Office.Interop.Excel.Names names = wsh.Names;
+                names.Add(REF,value,visible,missing, missing, missing, missing, missing, missing, missing, missing);
 
             }
             catch { }
@@ -661,13 +661,13 @@ namespace EZSplit
             {
                 REF = SheetPrefix(ws.Name) + variable;
 
-                Name WORK = names.Item(REF, Type.Missing, Type.Missing);
+                Name name = names.Item(REF, Type.Missing, Type.Missing);
 
                 String[] sval;
 
-                if (WORK.Value != null)
+                if (name.Value != null)
                 {
-                    sval = WORK.Value.Split('=');
+                    sval = name.Value.Split('=');
                     return sval[1];
                 }
                 else return string.Empty;
@@ -881,10 +881,10 @@ namespace EZSplit
             int last_row = getLastRow();
             String sLetter = getColumnLetter(col);
 
-            String Range = sLetter+"2:" + sLetter + "" + last_row;
+            String address = sLetter+"2:" + sLetter + "" + last_row;
 
-            Microsoft.Office.Interop.Excel.Range RNG = wsh.get_Range(Range, Type.Missing);
-            RNG.Style = name;
+            Microsoft.Office.Interop.Excel.Range rng = wsh.get_Range(address, Type.Missing);
+            rng.Style = name;
 
         }
          

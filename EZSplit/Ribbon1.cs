@@ -113,7 +113,7 @@ namespace EZSplit
             {
                 string noCommandBars = RegistryUtils.ReadRegKey("NoCommandBars");
                 // The box is checked unless the key reads exactly "1", so a missing or empty
-                // NoCommandBars value also leaves it checked. OnAddinRibbon_Click_1 writes the
+                // NoCommandBars value also leaves it checked. OnAddinRibbon_Click writes the
                 // matching "0" or "1".
                 if (noCommandBars != "1")
                     OnAddinRibbon.Checked = true;
@@ -135,8 +135,8 @@ namespace EZSplit
             string status = RegistryUtils.ReadRegKey("Status");
             if (status != "Registered")
             {
-                if (RegistryUtils.ReadRegKy("EZFormat", "Status") != null)
-                    status = RegistryUtils.ReadRegKy("EZFormat", "Status");
+                if (RegistryUtils.ReadRegKey("EZFormat", "Status") != null)
+                    status = RegistryUtils.ReadRegKey("EZFormat", "Status");
             }
             // Purchase, About and the two register handlers rebuild this label with the prefix
             // "EZSplit: " and from the Status key alone, without the EZFormat fallback.
@@ -338,7 +338,7 @@ namespace EZSplit
         /// Single-value split, wired to the SplitValues button. On the demo workbook's Features
         /// sheet it first switches to DemoData, because the split needs the data sheet.
         /// </summary>
-        private void button1_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        private void SplitValues_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
             Excel.Application app = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
@@ -831,7 +831,7 @@ namespace EZSplit
         /// Saves the checkbox state before running EZSplitIconMenu. Checked writes "0" and
         /// unchecked writes "1", which is the reverse mapping that Ribbon1_Load reads back.
         /// </summary>
-        private void OnAddinRibbon_Click_1(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        private void OnAddinRibbon_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
             if (OnAddinRibbon.Checked)
                 RegistryUtils.WriteRegKey("NoCommandBars", "0");
@@ -1022,9 +1022,8 @@ namespace EZSplit
         /// <summary>
         /// Creates the tab, its seven groups and all controls, and wires each Click handler and the
         /// Load handler. The groups go on the tab in the order 1, 2, 3, 5, 4, 6, 7, so Split Folder
-        /// comes before Merge Functions. SplitValues is wired to button1_Click, and Status is
-        /// disabled so it only displays text. This runs only when the constructor finds
-        /// Installfolder set.
+        /// comes before Merge Functions. Status is disabled so it only displays text. This runs only
+        /// when the constructor finds Installfolder set.
         /// </summary>
         private void InitializeComponent()
         {
@@ -1209,7 +1208,7 @@ namespace EZSplit
             // 
             this.OnAddinRibbon.Label = "Display on Add-ins Ribbon";
             this.OnAddinRibbon.Name = "OnAddinRibbon";
-            this.OnAddinRibbon.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnAddinRibbon_Click_1);
+            this.OnAddinRibbon.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.OnAddinRibbon_Click);
             // 
             // separator2
             // 
@@ -1243,7 +1242,7 @@ namespace EZSplit
             this.SplitValues.Name = "SplitValues";
             this.SplitValues.OfficeImageId = "F";
             this.SplitValues.ShowImage = true;
-            this.SplitValues.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.button1_Click);
+            this.SplitValues.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.SplitValues_Click);
             // 
             // SplitValSelect
             // 

@@ -49,9 +49,9 @@ namespace EZStat
                 if (sheet == null || sheet == "") sheet = wsh.Name;
                 // Excel quotes a sheet name that is not a plain word: "'My Data'!var".
                 if (!System.Text.RegularExpressions.Regex.IsMatch(sheet, @"^[\p{L}_][\w.]*$")) sheet = "'" + sheet + "'";
-                Microsoft.Office.Interop.Excel.Name WORK = wb.Names.Item(sheet + "!" + var, missing, missing);
-                if (WORK.Value != null)
-                    return WORK.Value.Split('=')[1];
+                Microsoft.Office.Interop.Excel.Name name = wb.Names.Item(sheet + "!" + var, missing, missing);
+                if (name.Value != null)
+                    return name.Value.Split('=')[1];
                 return "";
             }
             catch { }

@@ -426,9 +426,9 @@ namespace EZStat
 
             chart1.Text = "Count vs. Speed";
             chart1.Series.Clear();
-            const string yAxe = "Speed";
-            const string xAxe = "Posted Limit";
-            var series = chart1.Series.Add(yAxe);
+            const string speedString = "Speed";
+            const string postedLimitString = "Posted Limit";
+            var series = chart1.Series.Add(speedString);
             series.ChartType = SeriesChartType.Column;
             series.IsValueShownAsLabel = showCounts;
             chkShowCounts.Checked = showCounts;
@@ -457,7 +457,7 @@ namespace EZStat
 
             if (showPostedLimit == true)
             {
-                var series2 = chart1.Series.Add(xAxe);
+                var series2 = chart1.Series.Add(postedLimitString);
                 // Zero-height points pad the series so that its one nonzero point lands in the
                 // same column as the range holding the posted limit.
                 for (int i = 0; i < postedLimitIndex; i++)

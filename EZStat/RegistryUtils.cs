@@ -21,11 +21,11 @@ namespace EZStat
         /// <summary>The add-in's own value, or "" when it is missing.</summary>
         public static string ReadRegKey(string name)
         {
-            return ReadRegKy(AppName, name) ?? "";
+            return ReadRegKey(AppName, name) ?? "";
         }
 
         /// <summary>A value of SOFTWARE\EZAddins\app (the root itself when app is ""), or null when missing.</summary>
-        public static string ReadRegKy(string app, string name)
+        public static string ReadRegKey(string app, string name)
         {
             using (RegistryKey key = hive.OpenSubKey(app == "" ? Root : Root + "\\" + app))
             {

@@ -77,9 +77,9 @@ namespace EZStat
             try
             {
                 Excel.Application oxl = Globals.ThisAddIn.Application;
-                int g = oxl.Workbooks.Count;
+                int bookCount = oxl.Workbooks.Count;
                 bool IsEnabled = true;
-                if (g < 2) { IsEnabled = false; }
+                if (bookCount < 2) { IsEnabled = false; }
                 SetButtons2(IsEnabled);
                 SetButtons3(IsEnabled);
 
@@ -124,8 +124,8 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             Excel.Worksheet sht = oxl.ActiveSheet;
-            int np = ExcelHelper.getsheetPivotCount();
-            if (np == 0)
+            int pivotCount = ExcelHelper.getsheetPivotCount();
+            if (pivotCount == 0)
             {
                 return;
             }
@@ -197,8 +197,8 @@ namespace EZStat
             {
                 SetButtons2(true);
             }
-            int np = ExcelHelper.getsheetPivotCount();
-            if (np > 0)
+            int pivotCount = ExcelHelper.getsheetPivotCount();
+            if (pivotCount > 0)
             {
                 isPivot = true;
                 SetButtons2(false);
@@ -265,13 +265,13 @@ namespace EZStat
             // on whether or not the macro ran.
             oxl.EnableEvents = true;
             oxl.ScreenUpdating = true;
-            string addfolder = RegistryUtils.ReadRegKy("", "StartUpExcel");
-            string path2 = (addfolder + "\\" + XLA + ".xla");
+            string addfolder = RegistryUtils.ReadRegKey("", "StartUpExcel");
+            string path = (addfolder + "\\" + XLA + ".xla");
             if (rt == 0) 
             {
                 try
                 {
-                    oxl.Workbooks.Open(path2, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+                    oxl.Workbooks.Open(path, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
                     rt = 1;
                 }
                 catch 
@@ -289,8 +289,8 @@ namespace EZStat
         /// </summary>
         private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
         {
-            String dispknown = RegistryUtils.ReadRegKey("NoCommandBars");
-            if (dispknown == "0") { DisplayonRibbon.Checked = true; }
+            String noCommandBars = RegistryUtils.ReadRegKey("NoCommandBars");
+            if (noCommandBars == "0") { DisplayonRibbon.Checked = true; }
             this.Status.Label = "EZ-Stat: " + RegistryUtils.ReadRegKey("Status");
             int ok = ConnectXLA("TestSTATXLA", "EZStat");
             if (ok == 0){return;}
@@ -584,8 +584,8 @@ namespace EZStat
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
             Excel.Worksheet sht = oxl.ActiveSheet;
-            bool known = this.DisplayonRibbon.Checked;
-            if (known) { RegistryUtils.WriteRegKey("NoCommandBars", "0"); }
+            bool isChecked = this.DisplayonRibbon.Checked;
+            if (isChecked) { RegistryUtils.WriteRegKey("NoCommandBars", "0"); }
             else
             {
                 RegistryUtils.WriteRegKey("NoCommandBars", "1");

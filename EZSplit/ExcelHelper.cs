@@ -122,7 +122,7 @@ namespace EZSplit
 
             // With Before and After both missing, Excel inserts one new worksheet ahead of the
             // active sheet and makes it the active sheet.
-            worksheets.Add(Type.Missing, Type.Missing, (Object)1,
+            worksheets.Add(Type.Missing, Type.Missing, 1,
                 XlSheetType.xlWorksheet);
 
             // The new sheet is taken from ActiveSheet rather than from the return value of Add, so
@@ -399,10 +399,6 @@ namespace EZSplit
 
         public static string getCurrentAddress()
         {
-            // initialize
-            Microsoft.Office.Interop.Excel.Application app = Globals.ThisAddIn.Application;
-            Microsoft.Office.Interop.Excel.Worksheet wsh = app.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
-
             String address = "";
 
             return address;
@@ -453,7 +449,6 @@ namespace EZSplit
             System.Text.StringBuilder sb = new System.Text.StringBuilder(address);
             sb.Replace("$", "");
 
-            int len = address.Length;
             sb.Replace("1", "");
 
             address = sb.ToString();
@@ -524,12 +519,11 @@ namespace EZSplit
         public static void ClearSheetValues()
         {
             Microsoft.Office.Interop.Excel.Application app = Globals.ThisAddIn.Application;
-            Microsoft.Office.Interop.Excel.Worksheet wsh = app.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
 
-            String topRight = getUsedRangeAddress();
+            String address = getUsedRangeAddress();
             // The address carries no sheet name, so Application.get_Range resolves it against the
             // active sheet. That is the same sheet the address was taken from.
-            Microsoft.Office.Interop.Excel.Range rng = Globals.ThisAddIn.Application.get_Range(topRight, Type.Missing);
+            Microsoft.Office.Interop.Excel.Range rng = app.get_Range(address, Type.Missing);
             rng.Clear();
         }
 
@@ -727,7 +721,7 @@ namespace EZSplit
             if (nselrows == 0) return false;
 
             for (int i = 1; i < nselrows; i++)
-                if (intArray[i] == (int)r) return true;
+                if (intArray[i] == r) return true;
 
             return false;
         }
@@ -743,7 +737,6 @@ namespace EZSplit
             Microsoft.Office.Interop.Excel.Worksheet wsh = app.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
 
             Microsoft.Office.Interop.Excel.Range r;
-            object missing = System.Type.Missing;
 
             String s = string.Empty;
             r = wsh.Cells[nrow, ncol] as Microsoft.Office.Interop.Excel.Range;
@@ -763,7 +756,6 @@ namespace EZSplit
             Microsoft.Office.Interop.Excel.Worksheet wsh = app.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
 
             Microsoft.Office.Interop.Excel.Range r;
-            object missing = System.Type.Missing;
 
             String s = string.Empty;
             r = wsh.Cells[nrow, ncol] as Microsoft.Office.Interop.Excel.Range;
@@ -806,7 +798,6 @@ namespace EZSplit
             Microsoft.Office.Interop.Excel.Application app = Globals.ThisAddIn.Application;
             Microsoft.Office.Interop.Excel.Worksheet wsh = app.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
             Microsoft.Office.Interop.Excel.Range r;
-            object missing = System.Type.Missing;
 
             String s = string.Empty;
             r = wsh.Cells[nrow, ncol] as Microsoft.Office.Interop.Excel.Range;
@@ -828,7 +819,7 @@ namespace EZSplit
 
             try
             {
-                Microsoft.Office.Interop.Excel.Style st = wb.Styles.Add(name, Type.Missing);
+                wb.Styles.Add(name, Type.Missing);
             }
             catch { }
         }
@@ -843,7 +834,6 @@ namespace EZSplit
             Microsoft.Office.Interop.Excel.Application app = Globals.ThisAddIn.Application;
             Microsoft.Office.Interop.Excel.Worksheet wsh = app.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet;
             Microsoft.Office.Interop.Excel.Range r;
-            object missing = System.Type.Missing;
 
             String s = string.Empty;
             r = wsh.Cells[nrow, ncol] as Microsoft.Office.Interop.Excel.Range;

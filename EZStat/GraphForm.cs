@@ -18,7 +18,7 @@ namespace EZStat
     {
         private Bitmap _memoryImage; //Used when printing the graph or copying the graph to clipboard
         private List<GraphSize> _graphSizeList; //Stores a list of different sizes for the graph or print
-        private int _BorderWidth; //The width of x or y on the graph
+        private int _BorderWidth; //The width of the form's border on each side
         private int _TitlebarHeight; // The height of the titlebar 
 
         private IContainer components;
@@ -421,7 +421,6 @@ namespace EZStat
         /// </summary>
         public void GraphCountVsSpeed(int min, int max, int interval, SortedDictionary<System.DateTime, Dictionary<string, int>> totalCarsBySpeed, List<SpeedRange> speedRangeList, bool showPostedLimit, int postedLimit, bool showCounts)
         {
-            int largest = 0;
             int postedLimitIndex = 0;
 
             chart1.Text = "Count vs. Speed";
@@ -446,10 +445,6 @@ namespace EZStat
                     postedLimitIndex = i;
                 }
                 series.Points.AddXY(speedRangeList[i].GetRangeText(), count);
-                if (count > largest)
-                {
-                    largest = count;
-                }
             }
             // This runs before the posted-limit series is added, so that series is not counted
             // when choosing the interval.

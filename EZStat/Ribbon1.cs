@@ -123,7 +123,6 @@ namespace EZStat
         public void setMenu()
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             int pivotCount = ExcelHelper.getsheetPivotCount();
             if (pivotCount == 0)
             {
@@ -307,7 +306,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStat.xla!ShowStat_1", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -352,7 +350,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStat.xla!ShowTheStats1", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -378,7 +375,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatOpen1", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -397,7 +393,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatCompUser", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -416,7 +411,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatChartView", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -435,7 +429,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatChartRestore", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -454,7 +447,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatDownload", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -478,7 +470,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("SecurelyPurchaseEZStat", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -497,7 +488,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatUpdate", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -516,7 +506,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatSupport", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -539,7 +528,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EZStatUninstall", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -558,7 +546,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("EditAboutS", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -583,7 +570,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             bool isChecked = this.DisplayonRibbon.Checked;
             if (isChecked) { RegistryUtils.WriteRegKey("NoCommandBars", "0"); }
             else
@@ -613,7 +599,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("XRowValuesAllClear", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -692,7 +677,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("XRowValuesAllClear", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -713,7 +697,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("XRowValuesDown", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -776,7 +759,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("XRowValuesUp", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -798,7 +780,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("ActivateReRegisterEZStat", missing, missing, missing, missing, missing, missing, missing, missing, missing
@@ -821,7 +802,6 @@ namespace EZStat
         {
             Excel.Application oxl = Globals.ThisAddIn.Application;
             object missing = Type.Missing;
-            Excel.Worksheet sht = oxl.ActiveSheet;
             try
             {
                 oxl.Run("SelfRegisterEZStat", missing, missing, missing, missing, missing, missing, missing, missing, missing
